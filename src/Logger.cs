@@ -28,7 +28,7 @@ namespace Logging
 
         public void LogMessage(LogLevel level, string message, Exception inner)
         {
-            Console.WriteLine(level + ": " + message + " Cause: " + inner.Message);
+            LogMessage(level, message + " Cause: " + inner.Message);
         }
     }
 }
