@@ -32,11 +32,10 @@ namespace CommonExceptions
             Logger.Instance().LogMessage(LogLevel.INFO, message);
         }
 
-        public BaseException(short errorNo, string message,Exception inner) : base(message, inner)
+        public BaseException(short errorNo, string message,Exception inner) : base(message + Environment.NewLine + "DetailErrorMessage" + inner.Message, inner)
         {
             HResult = MakeHResult(errorNo);
             Logger.Instance().LogMessage(LogLevel.INFO,message,inner);
-            message = message + Environment.NewLine + "DetailErrorMessage" + inner.Message;
         }
 
         public BaseException(short errorNo, string message, string context) : base(message)
@@ -45,11 +44,10 @@ namespace CommonExceptions
             this.context = context;
         }
 
-        public BaseException(short errorNo, string message, string context, Exception inner) : base(message, inner)
+        public BaseException(short errorNo, string message, string context, Exception inner) : base(message + Environment.NewLine + "DetailErrorMessage" + inner.Message, inner)
         {
             HResult = MakeHResult(errorNo);
             Logger.Instance().LogMessage(LogLevel.INFO, message, inner);
-            message = message + Environment.NewLine + "DetailErrorMessage" + inner.Message;
             this.context = context;
         }
 

@@ -54,7 +54,7 @@ namespace CommonExceptions.Tests
             var inner = new InvalidOperationException("no space");
             var e = new BaseException(1, "disk full", inner);
             Assert.Same(inner, e.InnerException);
-            Assert.Equal("disk full", e.Message);
+            Assert.Equal("disk full" + Environment.NewLine + "DetailErrorMessageno space", e.Message);
             Assert.Equal("INFO: disk full Cause: no space" + Environment.NewLine, log.ToString());
         }
 
@@ -65,6 +65,7 @@ namespace CommonExceptions.Tests
             Assert.Equal("", log.ToString());
             var e = new BaseException(1, "m", "job 5", new Exception("c"));
             Assert.Equal("job 5", e.ContextData);
+            Assert.Equal("m" + Environment.NewLine + "DetailErrorMessagec", e.Message);
             Assert.Contains("INFO: m Cause: c", log.ToString());
             e.ContextData = "job 6";
             Assert.Equal("job 6", e.ContextData);
