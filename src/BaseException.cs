@@ -90,10 +90,7 @@ namespace CommonExceptions
         /// </summary>
         protected int MakeHResult(short errorNo)
         {
-            int hr = Int32.MinValue;
-            hr = hr << 0;
-            hr = hr + (errorNo);
-            return hr;
+            return Int32.MinValue + errorNo;
         }
     }
 }
